@@ -17,8 +17,7 @@ namespace 淘宝网关键字排名查询软件
             try
             {
 
-                long lBytes = Myrq.GetResponse().ContentLength;
-                lDownloadFile = lBytes;
+                lDownloadFile = Myrq.GetResponse().ContentLength;
 
                 Stream st = Myrq.GetResponse().GetResponseStream();
                 FileStream so;
